@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class BombTimer : MonoBehaviour {
+
+	float _timer;
+
+	void OnEnable()
+	{
+		_timer = 0f;
+	}
+
+	void Update () 
+	{
+		_timer += Time.deltaTime;
+		float _t = 1f - _timer / 1.5f;
+		
+		// Deactivates itself after 1.5 s; OnEnable restarts the count.
+		if(_timer >= 1.5f)
+		{
+			gameObject.SetActive(false);
+		}
+	}
+
+	void OnDisable()
+	{
+		_timer = 0f;
+	}
+}
