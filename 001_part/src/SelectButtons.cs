@@ -4,6 +4,10 @@ using UnityEngine;
 [Serializable]
 public partial class SelectButtons : MonoBehaviour
 {
+    private int selected;
+    public Animator[] animators;
+    public GameObject cursor;
+
     public SelectButtons() => selected = 1;
 
     public virtual void Start() =>
