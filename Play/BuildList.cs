@@ -124,7 +124,7 @@ public static partial class BuildList
 		cursor.AddComponent<CircleCollider2D>().isTrigger = true;
 		cursor.GetComponent<CircleCollider2D>().radius = 0.25f;
 		cursor.AddComponent<cursorMovement>();
-		foreach (var (name, x, numero) in new[] { ("CreditsButton", -4f, 0), ("PlayButton", -1.5f, 1), ("TutorialButton", 1.5f, 2), ("ExitButton", 4f, 3) })
+		foreach (var (name, x, numero) in new[] { ("CreditsButton", -4.5f, 0), ("PlayButton", -1.5f, 1), ("TutorialButton", 1.5f, 2), ("ExitButton", 4.5f, 3) })
 		{
 			var button = MenuButton(name, x, -5.25f).gameObject;
 			var box = button.AddComponent<BoxCollider2D>();
