@@ -68,7 +68,7 @@ public static partial class BuildList
 		var manager = Obj("GameManager", 0, 0, null, "GameController");
 		var gm = manager.AddComponent<GameManager>();
 		gm.SFXMotor = Source("SFXMotor", manager);
-		gm.PlayerExplosion = Source("PlayerExplosionSound", manager);
+		gm.PlayerExplosion = Source("SomExplosaoNave", manager);
 		gm.scoreTexture = Art<Texture2D>("Score");
 		gm.highScoreTexture = Art<Texture2D>("HighScore");
 		gm.font = Art<Font>("Fonte");
@@ -141,7 +141,7 @@ public static partial class BuildList
 		movement.velocidade = 15f;
 		movement.SFXmotor = gm.SFXMotor;
 		movement.gradient = Fade(Color.red, Color.green);
-		player.AddComponent<PlayerGun>().TiroNave = Source("TiroNaveSound", manager);
+		player.AddComponent<PlayerGun>().TiroNave = Source("SomTiroNave", manager);
 		player.AddComponent<ComponentesNave>().playerExplosion = playerExplosion;
 
 		var shield = Obj("Escudo", 0, 0, player, "PlayerShield");

@@ -107,7 +107,6 @@ public class GameManager : MonoBehaviour {    // inicio
             highScoreText = highScore.ToString ();                      // Transforma o inteiro em uma string.
         }
 
-        // Nothing shown puts bullets back, so the 42nd shot throws on the empty queue.
         for (int i = 0; i < 41; i++) {                                  // Cria uma fila de 41 tiros
             GameObject bullet = (GameObject)Instantiate(playerBulletPrefab, Vector3.zero, Quaternion.identity);     // Instancia a criação da bala e o movimento que faz com a fila de tiros na página
             bullet.SetActive (false);                                   // Desativa a bala ate ela ser disparada
