@@ -5,16 +5,7 @@ using Xunit;
 
 public class GameTests : Play
 {
-	static GameManager Manager => Get<GameManager>("GameManager");
-	static Transform Ship => Find("Player").transform;
 	static Vector2 ShipVelocity => Get<Rigidbody2D>("Player").velocity;
-
-	/// <summary>Cena00; without enemies, its waves are emptied first.</summary>
-	static void StartGame(bool enemies = false)
-	{
-		Start("Cena00");
-		if (!enemies) Manager.waves.Clear();
-	}
 
 	static bool Muted(string source) => Get<AudioSource>(source).mute;
 
@@ -70,11 +61,14 @@ public class GameTests : Play
 		Manager.spawnWait = 0;
 		Manager.waves = new List<Waves> { new Waves { inimigos = new List<Inimigos> { new Inimigos { delay = 10, spawnCount = 1, prefabInimigo = prefab } } } };
 		var times = new List<float>();
-		while (times.Count < 3)
+		for (int frame = 0; frame < 60 * 40 && times.Count < 3; frame++)
 		{
-			int before = All("Inimigo").Length;
 			Frame();
-			if (All("Inimigo").Length > before) times.Add(Time.time);
+			foreach (var enemy in All("Inimigo"))
+			{
+				times.Add(Time.time);
+				Object.Destroy(enemy);
+			}
 		}
 		Assert.Equal(11.5f, times[0], 0.05f);
 		Assert.Equal(0.9f, (times[1] - times[0]) - (times[2] - times[1]), 0.05f);

@@ -29,4 +29,23 @@ public abstract class Play : IDisposable
 	protected static GameObject[] All(string nameStart) => Engine.Objects.Where(g => g.activeInHierarchy && g.name.StartsWith(nameStart)).ToArray();
 	protected static string Scene => Application.loadedLevelName;
 	protected static bool Selected(string name) => Get<Animator>(name).GetBool("isSelected");
+
+	protected static GameManager Manager => Get<GameManager>("GameManager");
+	protected static Transform Ship => Find("Player").transform;
+	protected static GameObject[] enemies;
+
+	/// <summary>Cena00; without enemies, its waves are emptied first and their prefabs kept for Spawn.</summary>
+	protected static void StartGame(bool enemies = false)
+	{
+		Start("Cena00");
+		Play.enemies = Manager.waves.SelectMany(w => w.inimigos).Select(i => i.prefabInimigo).ToArray();
+		if (!enemies) Manager.waves.Clear();
+	}
+
+	/// <summary>Spawns a kind of enemy as GameManager does: 0 plain, 1 shooter, 2 shielded, 3 precise.</summary>
+	protected static GameObject Spawn(int kind, float x, float y) =>
+		(GameObject)UnityEngine.Object.Instantiate(enemies[kind], new Vector3(x, y, 0), Quaternion.identity);
+
+	protected static string ScoreLabel => Engine.Labels[1];
+	protected static string HighScoreLabel => Engine.Labels[3];
 }

@@ -29,7 +29,7 @@ public class Boid : MonoBehaviour
 			steerStrength = Mathf.Min(acc.magnitude, somaPeso);
 			acc = acc.normalized * steerStrength;
 			
-			gameObject.GetComponent<Rigidbody2D>().velocity += new Vector2(acc.x, acc.z) / somaPeso;
+			gameObject.GetComponent<Rigidbody2D>().velocity += new Vector2(acc.x, acc.y) / somaPeso;
 			
 			acc = Vector3.zero;
 			somaPeso = 0;
