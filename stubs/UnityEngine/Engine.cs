@@ -158,7 +158,7 @@ namespace UnityEngine
 		static void StartAll()
 		{
 			foreach (var s in Running())
-				if (!s.started) { s.started = true; Message(s, "Start"); }
+				if (!s.started && Alive(s)) { s.started = true; Message(s, "Start"); }
 		}
 
 		static IEnumerable<MonoBehaviour> Scripts(GameObject g) => g.components.OfType<MonoBehaviour>();
