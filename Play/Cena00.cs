@@ -109,7 +109,7 @@ public static partial class BuildList
 		pw.bomb = bomb;
 		gm.pwObject = Engine.Prefab(powerUp);
 
-		var basic = EnemyPrefab("Inimigo", 2, 10, enemyBullet, explosion, playerExplosion);
+		var basic = EnemyPrefab("Inimigo", 1, 10, enemyBullet, explosion, playerExplosion);
 		var shooter = EnemyPrefab("InimigoAtirador", 2, 20, enemyBullet, explosion, playerExplosion);
 		shooter.GetComponent<Enemy>().shoot = true;
 		var shielded = EnemyPrefab("InimigoEscudo", 2, 30, enemyBullet, explosion, playerExplosion);
@@ -137,7 +137,7 @@ public static partial class BuildList
 		Collider<BoxCollider2D>(player, false).size = new Vector2(2, 2);
 		Draw(player, "Nave");
 		var movement = player.AddComponent<PlayerMovement>();
-		movement.rotateVelocity = 3f;
+		movement.rotateVelocity = 5f;
 		movement.velocidade = 15f;
 		movement.SFXmotor = gm.SFXMotor;
 		movement.gradient = Fade(Color.red, Color.green);

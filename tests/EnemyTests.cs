@@ -13,7 +13,7 @@ public class EnemyTests : Play
 	public void BulletsTakeOneHpPerQuarterSecondAndTheLastOneBlowsTheEnemyUpForScore()
 	{
 		StartGame();
-		var enemy = Spawn(0, 0, 12);
+		var enemy = Spawn(1, 0, 12);
 		HoldStill();
 		Input.Press("Fire", hold: true);
 		Wait(0.35);
@@ -22,7 +22,7 @@ public class EnemyTests : Play
 		Wait(0.25);
 		Assert.True(enemy == null);
 		Assert.Single(All("Explosao"));
-		Assert.Equal("10", ScoreLabel);
+		Assert.Equal("20", ScoreLabel);
 		var camera = Find("Main Camera").transform.position;
 		Assert.InRange(((Vector2)camera).magnitude, 0.001f, 0.5f);
 	}
