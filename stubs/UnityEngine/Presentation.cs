@@ -31,7 +31,6 @@ namespace UnityEngine
 		public Material material
 		{
 			get { if (!own) { sharedMaterial = sharedMaterial.Copy(); own = true; } return sharedMaterial; }
-			set { sharedMaterial = value; own = true; }
 		}
 	}
 
