@@ -58,7 +58,6 @@ namespace UnityEngine
 		/// <summary>Adds a scene to the build list; its index is its place in the list.</summary>
 		public static void Register(string name, Action build) => buildList.Add((name, build));
 		internal static int SceneIndex(string name) => buildList.FindIndex(s => s.name == name);
-		internal static string SceneName(int index) => index >= 0 && index < buildList.Count ? buildList[index].name : null;
 		internal static void RequestLoad(int index)
 		{
 			if (index < 0 || index >= buildList.Count) Debug.LogError("Scene " + index + " is not in the build list");
