@@ -20,7 +20,7 @@ public static partial class BuildList
 		Engine.Register("CenaCreditos", Credits);
 		Engine.Register("CenaControles", () => Obj("Controls").AddComponent<ControlsScene>());
 		Engine.Register("CenaTutorial", Tutorial);
-		Engine.Register("CenaTutorialVita", () => Pages<VitaTutorialScript>("Tutorial", 4).Imagens = pages);
+		Engine.Register("CenaTutorialVita", () => Pages<VitaTutorialScript>("Tutorial", 4, (script, pages) => script.Imagens = pages));
 		Engine.Register("CenaMenuVita", MenuVita);
 		Engine.Register("CenaMenuCursor", MenuCursor);
 		if (int.TryParse(scene, out int index)) Engine.Load(index); else Engine.Load(scene);
@@ -92,18 +92,16 @@ public static partial class BuildList
 
 	static void Options() => Obj("Options").AddComponent<OptionsScript>();
 
-	static GameObject[] pages;
-
-	/// <summary>A script's object with page objects below it; only the first page is shown at the start.</summary>
-	static T Pages<T>(string name, int count) where T : MonoBehaviour
+	/// <summary>A script's object with page objects below it, handed to the script; only the first page is shown at the start.</summary>
+	static void Pages<T>(string name, int count, Action<T, GameObject[]> hand) where T : MonoBehaviour
 	{
 		var script = Obj(name).AddComponent<T>();
-		pages = Enumerable.Range(1, count).Select(i => Obj(name + i, 0, 0, script.gameObject)).ToArray();
+		var pages = Enumerable.Range(1, count).Select(i => Obj(name + i, 0, 0, script.gameObject)).ToArray();
 		foreach (var page in pages) { Draw(page, page.name); page.SetActive(page == pages[0]); }
-		return script;
+		hand(script, pages);
 	}
 
-	static void Credits() => Pages<CreditsScript>("Creditos", 6).Imagens = pages;
+	static void Credits() => Pages<CreditsScript>("Creditos", 6, (script, pages) => script.Imagens = pages);
 
 	static void Tutorial() => Obj("Tutorial").AddComponent<TutorialScript>().Imagens =
 		new[] { Art<Sprite>("Tutorial1"), Art<Sprite>("Tutorial2"), Art<Sprite>("Tutorial3") };

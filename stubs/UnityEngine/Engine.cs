@@ -218,16 +218,16 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls the method on every script of the objects; with no receiver it logs an error unless told not to.</summary>
-		internal static void Send(IEnumerable<GameObject> targets, string name, object arg, SendMessageOptions options)
+		internal static void Send(IEnumerable<GameObject> targets, string name, SendMessageOptions options)
 		{
 			bool received = false;
 			foreach (var g in targets.ToList())
 				foreach (var s in Scripts(g).ToList())
 				{
-					var m = Method(s.GetType(), name, arg == null ? 0 : 1);
+					var m = Method(s.GetType(), name, 0);
 					if (m == null || s.destroyed) continue;
 					received = true;
-					Run(s, m, arg == null ? null : new[] { arg });
+					Run(s, m, null);
 				}
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + name + " has no receiver!");
@@ -262,7 +262,6 @@ namespace UnityEngine
 		internal static void Destroy(Object obj, float t)
 		{
 			if (obj is GameObject g) doomed.Add((g, now + t));
-			else if (obj is Component c && t <= 0) c.destroyed = true;
 			else if (obj != null) obj.destroyed = true;
 		}
 

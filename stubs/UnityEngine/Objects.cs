@@ -93,17 +93,17 @@ namespace UnityEngine
 		public static GameObject FindGameObjectWithTag(string tag) => Engine.Live().FirstOrDefault(g => g.tag == tag);
 
 		public void SendMessage(string method, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
-			Engine.Send(new[] { this }, method, null, options);
+			Engine.Send(new[] { this }, method, options);
 
 		public void SendMessageUpwards(string method, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			var chain = new List<GameObject>();
 			for (var t = transform; t != null; t = t.parent) chain.Add(t.gameObject);
-			Engine.Send(chain, method, null, options);
+			Engine.Send(chain, method, options);
 		}
 
 		public void BroadcastMessage(string method, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
-			Engine.Send(transform.Tree(true), method, null, options);
+			Engine.Send(transform.Tree(true), method, options);
 	}
 
 	public class Component : Object
