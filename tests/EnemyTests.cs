@@ -100,10 +100,14 @@ public class EnemyTests : Play
 		leader.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 5);
 		var left = Spawn(0, -20, 0);
 		var right = Spawn(0, -19, 0);
+		Spawn(0, -1, -15);
+		var middle = Spawn(0, 0, -15);
+		Spawn(0, 1, -15);
 		HoldStill();
 		Wait(0.2);
 		Assert.True(Velocity(follower).y > 0);
 		Assert.True(right.transform.position.x - left.transform.position.x > 1.2f);
+		Assert.Equal(0f, middle.transform.position.x, 3);
 	}
 
 	[Theory]

@@ -13,8 +13,7 @@ public class ComportamentoSeparacao : MonoBehaviour {
 			
 			// dist > 0 skips this boid itself; sum stays zero when nobody is within raio.
 			if (dist <= raio && dist > 0) {
-				sum += transform.position - boid.transform.position;
-				sum = sum * (raio - dist) / raio;
+				sum += (transform.position - boid.transform.position) * (raio - dist) / raio;
 			}
 		}
 		
