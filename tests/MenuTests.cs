@@ -26,9 +26,14 @@ public class MenuTests : Play
 	{
 		Start("CenaMenu");
 		Frame();
-		Axis("Horizontal", direction);
-		for (int i = 0; i < steps; i++) Frame();
-		Axis("Horizontal", 0.5f);
+		for (int i = 0; i < steps; i++)
+		{
+			Axis("Horizontal", direction);
+			Frame();
+			Frame();
+			Axis("Horizontal", 0.5f);
+			Frame();
+		}
 		Frame();
 		foreach (var name in new[] { "CreditsButton", "PlayButton", "TutorialButton", "ExitButton" })
 			Assert.Equal(name == button, Selected(name));

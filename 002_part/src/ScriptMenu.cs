@@ -31,11 +31,15 @@ public class ScriptMenu : MonoBehaviour {
 	
 	IEnumerator Menu()
 	{
+		int passoAnterior = 0;
 		while (true) {
 			float input = Input.GetAxis ("Horizontal");
 			// The cast truncates toward zero, so only a full axis value of 1 or -1 moves the
-			// selection; partial tilts do nothing. With a held axis it moves one step every frame.
-			contador += (int)input;
+			// selection; partial tilts do nothing. A held axis moves it one step, not one a frame.
+			if ((int)input != passoAnterior) {
+				contador += (int)input;
+			}
+			passoAnterior = (int)input;
 
 			// Wraps around both ends so the selection cycles through the four buttons.
 			if (contador > 3) {
