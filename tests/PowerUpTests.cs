@@ -105,6 +105,16 @@ public class PowerUpTests : Play
 	}
 
 	[Fact]
+	public void AShieldWithoutItsHudImageFindsPWShield()
+	{
+		StartStill();
+		Get<PlayerShield>("Escudo").ShieldImage = null;
+		PickUp(1);
+		Assert.Equal(0, Engine.Errors);
+		Assert.Equal(Color.green, Hud("PWShield"));
+	}
+
+	[Fact]
 	public void TheBombTimerRunsAndTheBombDestroysWhatItOverlapsWithAnExplosion()
 	{
 		StartStill();

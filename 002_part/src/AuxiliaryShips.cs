@@ -20,7 +20,7 @@ public class AuxiliaryShips : MonoBehaviour
 
 	void OnEnable()
 	{
-		AuxImage.SetActive(true);
+		if(AuxImage != null) AuxImage.SetActive(true);
 		_timer = 0f;
 		ComponentesNave.auxActive = true;
 	}
@@ -31,12 +31,12 @@ public class AuxiliaryShips : MonoBehaviour
 
 		countdownTimer = 0.25f;
 		ComponentesNave.auxActive = true;
-		hudRenderer = AuxImage.GetComponent<SpriteRenderer>();
 
 		if(AuxImage == null)
 		{
 			AuxImage = GameObject.Find("PWAux");
 		}
+		hudRenderer = AuxImage.GetComponent<SpriteRenderer>();
 	}
 	
 	void Update () 
@@ -48,11 +48,10 @@ public class AuxiliaryShips : MonoBehaviour
 
 		if(_timer >= 55f)
 		{
-			// From 55 s a flash coroutine is started every frame until shutdown.
-			StartCoroutine("FlashSprite");
-
+			// From 55 s one flash loop runs until shutdown.
 			if(!tocouLoopUmaVez)
 			{
+				StartCoroutine("FlashSprite");
 				tocouLoopUmaVez = true;
 			}
 		}
@@ -76,12 +75,15 @@ public class AuxiliaryShips : MonoBehaviour
 
 	IEnumerator FlashSprite()
 	{
-		_spRenderer[0].enabled = false;
-		_spRenderer[1].enabled = false;
-		yield return new WaitForSeconds(countdownTimer);
-		_spRenderer[0].enabled = true;
-		_spRenderer[1].enabled = true;
-		yield return new WaitForSeconds(countdownTimer);
+		while(true)
+		{
+			_spRenderer[0].enabled = false;
+			_spRenderer[1].enabled = false;
+			yield return new WaitForSeconds(countdownTimer);
+			_spRenderer[0].enabled = true;
+			_spRenderer[1].enabled = true;
+			yield return new WaitForSeconds(countdownTimer);
+		}
 	}
 
 	void DisableByTime()

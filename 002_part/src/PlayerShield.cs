@@ -17,7 +17,7 @@ public class PlayerShield : MonoBehaviour {
     void OnEnable()
     {
         ComponentesNave.shieldActive = true;      // Ativa os componentes do escudo
-        ShieldImage.SetActive(true);              // Mantém o escudo ativo
+        if (ShieldImage != null) ShieldImage.SetActive(true);  // Mantém o escudo ativo
         // Every time the shield is re-enabled it comes back at full strength.
         hitsLeftToBreak = 5f;                     // Escudo com 5 hp (5 chocadas e acaba)
     }
@@ -26,13 +26,11 @@ public class PlayerShield : MonoBehaviour {
     void Start () {
         ComponentesNave.shieldActive = true;      // Acha os componentes renderizados (visuais) e desta vez ativa eles
         shieldRenderer = GetComponent<SpriteRenderer>();
-		// This runs before the null check below, so the fallback lookup can't save an unassigned
-		// ShieldImage.
-		hudRenderer = ShieldImage.GetComponent<SpriteRenderer> ();
         if (ShieldImage == null)
         {
 			ShieldImage = GameObject.Find("PWShield");
 		}
+		hudRenderer = ShieldImage.GetComponent<SpriteRenderer> ();
 	}
 	
 	// Update is called once per frame
@@ -105,10 +103,8 @@ public class PlayerShield : MonoBehaviour {
         if (canBeDamaged) {             // Checa se o escudo pode levar dano, e decresce 1 na camada dele no sistema de vida do escudo aqui                     
             hitsLeftToBreak -= 1;       // O escudo pode voltar a ter as vidas quando pegar o powerUp, pois está limitado a 5
             canBeDamaged = false;       // Impossibilita o dano por 0.5f para não ter overdamage no shield
+            Invoke("HopeTime", 0.5f);   // HopeTime é o metodo que dá esperança
         }
-        // Outside the guard, so every hit schedules another reset; hits at 0.0 s and 0.3 s both
-        // reopen damage at 0.5 s.
-        Invoke("HopeTime", 0.5f);       // HopeTime é o metodo que dá esperança
     }
 
     public void IncreaseShield()        // Jogador aumenta a vida do escudo caindo em cima do PWAntShield
