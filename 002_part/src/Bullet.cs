@@ -73,12 +73,14 @@ public class Bullet : MonoBehaviour
 			{
 				other.SendMessage("DecreaseHP");
 				gameObject.SetActive(false);
+				Destroy (gameObject);
 			}
 			
 			if(other.CompareTag("EnemyShield"))
 			{
 				other.SendMessageUpwards("DecreaseShield");
 				gameObject.SetActive(false);
+				Destroy (gameObject);
 			}
 			
 			if(other.CompareTag("Limite"))

@@ -170,6 +170,7 @@ public class GameManager : MonoBehaviour {    // inicio
                 highScore = score;                                              // Filtra o HighScore igualando a pontuacao do jogador ao atual do HighScore
             }
         }
+        highScoreText = highScore.ToString ();                                  // Mostra o highScore atualizado
     }
 
     public void AddScore(int points) {                                          // Após a destruicao do inimigo, junta ao score, um score do nivel atual 
@@ -282,7 +283,7 @@ public class GameManager : MonoBehaviour {    // inicio
             Time.timeScale = 0f;
             PausedImage.SetActive(true);
         } else {                                                            // Se estiver no valor false: Retorna ao jogo e termina os itens de pausa
-            SFXMotor.mute = false;
+            SFXMotor.mute = !gameStart;                                     // Durante a contagem o motor continua mudo
             Time.timeScale = 1f;
             PausedImage.SetActive(false);
         }
