@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public partial class SelectButtons : MonoBehaviour
+public class SelectButtons : MonoBehaviour
 {
     private int selected;
     public Animator[] animators;
@@ -20,22 +20,18 @@ public partial class SelectButtons : MonoBehaviour
     public virtual void Update()
     {
         if (Input.GetAxis("Horizontal") == 0) selected = 1;
-        else if (!(Input.GetAxis("Horizontal") >= 0)) selected = 0;
-        else if (!(Input.GetAxis("Horizontal") <= 0)) selected = 2;
-
-        int index;
+        else if (Input.GetAxis("Horizontal") < 0) selected = 0;
+        else if (Input.GetAxis("Horizontal") > 0) selected = 2;
 
         // Clear every highlight first so only one button stays selected.
-        for (index = 0; index < 3; index++)
+        for (int index = 0; index < 3; index++)
             animators[index].SetBool("isSelected", false);
 
         animators[selected].SetBool("isSelected", true);
 
         // Cursor takes only the picked button's x, keeping its own y and z.
-        float num1 = animators[selected].gameObject.transform.position.x;
-
         Vector3 position = cursor.transform.position;
-        position.x = num1;
+        position.x = animators[selected].gameObject.transform.position.x;
         cursor.transform.position = position;
 
         if (!Input.GetButtonDown("Submit")) return;
