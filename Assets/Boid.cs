@@ -16,7 +16,7 @@ public class Boid : MonoBehaviour
 	
 	void Start ()
 	{
-		boids.Add(GetComponent<Boid>());
+		boids.Add(this);
 		velocidadeMax = gameObject.GetComponent<Rigidbody2D>().velocity.magnitude;
 		velDesejada = gameObject.GetComponent<Rigidbody2D>().velocity;
 	}
@@ -37,7 +37,7 @@ public class Boid : MonoBehaviour
 	}
 	
 	void OnDestroy() {
-		boids.Remove(GetComponent<Boid>());
+		boids.Remove(this);
 	}
 	
 	public void AdicionarVelDesejada(Vector3 mv, float peso) {

@@ -33,7 +33,7 @@ public class Enemy : MonoBehaviour {
     private bool canShieldTakeDamage;               // Para evitar dano multiplo
     private GameManager gameManager;                // Guarda as informacoes do GameManager
     private GameObject shield;                      // Sobre o shield, mostrar imagem depois que a imagem no mundo chama a funcao 
-    private Boid thisObject;                        // Adicionar e remover o Boid do bando (util quando dropar powerups)
+    private Boid boid;                              // Adicionar e remover o Boid do bando (util quando dropar powerups)
     // Tiros
     private float nextFire;                         // Guarda o proximo tiro
     private GameObject alvo;
@@ -41,9 +41,9 @@ public class Enemy : MonoBehaviour {
 
     // Use this for initialization
     void Start() {
-        GameObject gameObject = GameObject.FindGameObjectWithTag("GameController");     // Encontra o objeto com a tag que procuramos
-        if (gameObject != null) {
-            gameManager = gameObject.GetComponent<GameManager>();                       // Se encontrarmos o objeto, guardamos o script dele
+        GameObject gameManagerObject = GameObject.FindGameObjectWithTag("GameController"); // Encontra o objeto com a tag que procuramos
+        if (gameManagerObject != null) {
+            gameManager = gameManagerObject.GetComponent<GameManager>();                // Se encontrarmos o objeto, guardamos o script dele
         }
         if (gameManager == null) {
             Debug.Log("Cannot find 'GameController' script");                           // Caso nao encontremos o objeto, mostramos uma mensagem de aviso no console
@@ -53,7 +53,7 @@ public class Enemy : MonoBehaviour {
         if (gameCamera != null) {
             cam = gameCamera.GetComponent<GameCamera>();                                // Pega o script dela na cena
         }
-        thisObject = this.GetComponent<Boid>();                                         // Objetiva pegar o script dale xD
+        boid = GetComponent<Boid>();                                                    // Objetiva pegar o script dale xD
 
         // Requires a ComportamentoSeek on the same object; without it this line throws before any
         // shooting coroutine starts.
@@ -104,7 +104,7 @@ public class Enemy : MonoBehaviour {
 
         gameObject.SetActive(false);                                                    // Desativa o objeto depois da particula de explosao
 
-        Boid.boids.Remove(thisObject);                                                  // Remove este objeto da lista de boids
+        Boid.boids.Remove(boid);                                                        // Remove este objeto da lista de boids
 
         Destroy(gameObject);
     }
@@ -181,7 +181,7 @@ public class Enemy : MonoBehaviour {
         // the end of the frame.
         gameObject.SetActive(false);                                                    // Desativa o objeto depois da particula de explosao
 
-        Boid.boids.Remove(thisObject);                                                  // Remove este objeto da lista de boids
+        Boid.boids.Remove(boid);                                                        // Remove este objeto da lista de boids
 
         Destroy(gameObject);
     }
