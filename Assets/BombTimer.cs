@@ -12,7 +12,6 @@ public class BombTimer : MonoBehaviour {
 	void Update () 
 	{
 		_timer += Time.deltaTime;
-		float _t = 1f - _timer / 1.5f;
 		
 		// Deactivates itself after 1.5 s; OnEnable restarts the count.
 		if(_timer >= 1.5f)

@@ -12,9 +12,8 @@ public class OffsetScrollerY : MonoBehaviour {      // Basicamente a mesma coisa
     }
  
     void Update () {                                           
-        // x here holds the vertical offset.
-        float x = Mathf.Repeat (Time.time * scrollSpeed, 1);  
-        Vector2 offset = new Vector2 (savedOffset.x, x);    
+        float y = Mathf.Repeat (Time.time * scrollSpeed, 1);  
+        Vector2 offset = new Vector2 (savedOffset.x, y);    
         GetComponent<Renderer> ().sharedMaterial.SetTextureOffset ("_MainTex", offset);     
     }
 

@@ -4,7 +4,7 @@ public class ResizeScreenScript : MonoBehaviour {
 
 	void Awake () {
 		float targetAspect = 16.0f / 9.0f;
-		float windowaspect = (float)Screen.width / (float)Screen.height;
+		float windowaspect = (float)Screen.width / Screen.height;
 		// Example: a 4:3 window gives 1.333 / 1.778 = 0.75, so the view is letterboxed to 75%
 		// height with 12.5% bars above and below.
 		float scaleHeight = windowaspect / targetAspect;

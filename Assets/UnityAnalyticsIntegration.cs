@@ -7,8 +7,5 @@ public class UnityAnalyticsIntegration : MonoBehaviour {
 	void Start () {
 		// Called once on Start so analytics begins with the scene.
 		UnityAnalytics.StartSDK ("YOUR_ANALYTICS_PROJECT_ID");
-	
-		
-		string ua;
 	}
 }

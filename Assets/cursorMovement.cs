@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class cursorMovement : MonoBehaviour {
 
-	private Transform myTranform;
+	private Transform myTransform;
 	private float velocidade = 15f;
 	private float inputH;
 	private float inputV;
@@ -13,7 +13,7 @@ public class cursorMovement : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		myTranform = GetComponent<Transform> ();
+		myTransform = GetComponent<Transform> ();
 	}
 	
 	// Update is called once per frame
@@ -22,7 +22,7 @@ public class cursorMovement : MonoBehaviour {
 		inputV = Input.GetAxis ("Vertical");
 
 		//trava o cursor na area reservada
-		myTranform.position = new Vector2 (Mathf.Clamp (myTranform.position.x, -5f, 5f), Mathf.Clamp (myTranform.position.y, -5.25f, -5.25f));
+		myTransform.position = new Vector2 (Mathf.Clamp (myTransform.position.x, -5f, 5f), Mathf.Clamp (myTransform.position.y, -5.25f, -5.25f));
 	}
 
 	void FixedUpdate()
