@@ -16,7 +16,7 @@ public class AuxiliaryShips : MonoBehaviour
 
 	SpriteRenderer[] _spRenderer;
 
-	float countdownTimer;
+	float flashTime;
 
 	void OnEnable()
 	{
@@ -29,7 +29,7 @@ public class AuxiliaryShips : MonoBehaviour
 	{
 		_spRenderer = GetComponentsInChildren<SpriteRenderer>();
 
-		countdownTimer = 0.25f;
+		flashTime = 0.25f;
 		ComponentesNave.auxActive = true;
 
 		if(AuxImage == null)
@@ -79,10 +79,10 @@ public class AuxiliaryShips : MonoBehaviour
 		{
 			_spRenderer[0].enabled = false;
 			_spRenderer[1].enabled = false;
-			yield return new WaitForSeconds(countdownTimer);
+			yield return new WaitForSeconds(flashTime);
 			_spRenderer[0].enabled = true;
 			_spRenderer[1].enabled = true;
-			yield return new WaitForSeconds(countdownTimer);
+			yield return new WaitForSeconds(flashTime);
 		}
 	}
 

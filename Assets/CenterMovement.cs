@@ -15,9 +15,9 @@ public class CenterMovement : MonoBehaviour {
 
 	void FixedUpdate ()
 	{
-		float horizontalLerp = Input.GetAxis ("Horizontal");
+		float horizontalInput = Input.GetAxis ("Horizontal");
 		// Full horizontal input at velocity 5 turns 5° about Y per physics step.
-		Quaternion rotation = Quaternion.Euler (new Vector3 (0f, horizontalLerp * velocity, 0f));
+		Quaternion rotation = Quaternion.Euler (new Vector3 (0f, horizontalInput * velocity, 0f));
 		myTransform.GetComponent<Rigidbody> ().rotation *= rotation;
 	}
 }

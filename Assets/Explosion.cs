@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The file name and class name differ; Unity ties a MonoBehaviour to its file name, so this class
-/// may fail to attach as a component.
-/// </summary>
 public class Explosion : MonoBehaviour {
     public GameObject particula;                // Particula a ser instanciada
     private Transform _myTransform;
