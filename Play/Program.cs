@@ -15,12 +15,12 @@ public static class Program
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
 		{
-			var word = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (word.Length == 0) continue;
+			var words = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0) continue;
 			try
 			{
-				if (word[0] == "quit") break;
-				Command(word);
+				if (words[0] == "quit") break;
+				Command(words);
 			}
 			catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
 			{
@@ -32,22 +32,22 @@ public static class Program
 
 	static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
-	static void Command(string[] word)
+	static void Command(string[] words)
 	{
-		switch (word[0])
+		switch (words[0])
 		{
-			case "wait": Engine.Run(Number(word[1])); break;
-			case "press": Input.Press(word[1]); break;
-			case "hold": Input.Press(word[1], true); break;
-			case "release": Input.Release(word[1]); break;
-			case "axis": Input.SetAxis(word[1], Number(word[2])); break;
+			case "wait": Engine.Run(Number(words[1])); break;
+			case "press": Input.Press(words[1]); break;
+			case "hold": Input.Press(words[1], true); break;
+			case "release": Input.Release(words[1]); break;
+			case "axis": Input.SetAxis(words[1], Number(words[2])); break;
 			case "send":
-				var target = GameObject.Find(word[1]);
-				if (target == null) Console.WriteLine("no active object " + word[1]);
-				else target.SendMessage(word[2]);
+				var target = GameObject.Find(words[1]);
+				if (target == null) Console.WriteLine("no active object " + words[1]);
+				else target.SendMessage(words[2]);
 				break;
 			case "show": Console.Write(Show()); break;
-			default: Console.WriteLine("? " + string.Join(" ", word)); break;
+			default: Console.WriteLine("? " + string.Join(" ", words)); break;
 		}
 	}
 

@@ -17,7 +17,7 @@ namespace UnityEngine
 		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-		public override string ToString() => $"({Fmt.F(x)}, {Fmt.F(y)})";
+		public override string ToString() => $"({Format.Number(x)}, {Format.Number(y)})";
 	}
 
 	public struct Vector3
@@ -34,7 +34,7 @@ namespace UnityEngine
 		public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-		public override string ToString() => $"({Fmt.F(x)}, {Fmt.F(y)})";
+		public override string ToString() => $"({Format.Number(x)}, {Format.Number(y)})";
 	}
 
 	public struct Quaternion
@@ -80,14 +80,14 @@ namespace UnityEngine
 		public static Color clear => new Color(0, 0, 0, 0);
 		public static Color Lerp(Color p, Color q, float t) => new Color(
 			p.r + (q.r - p.r) * t, p.g + (q.g - p.g) * t, p.b + (q.b - p.b) * t, p.a + (q.a - p.a) * t);
-		public override string ToString() => $"({Fmt.F(r)}, {Fmt.F(g)}, {Fmt.F(b)}, {Fmt.F(a)})";
+		public override string ToString() => $"({Format.Number(r)}, {Format.Number(g)}, {Format.Number(b)}, {Format.Number(a)})";
 	}
 
 	public struct Rect
 	{
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public override string ToString() => $"x {Fmt.F(x)}, y {Fmt.F(y)}, width {Fmt.F(width)}, height {Fmt.F(height)}";
+		public override string ToString() => $"x {Format.Number(x)}, y {Format.Number(y)}, width {Format.Number(width)}, height {Format.Number(height)}";
 	}
 
 	public static class Mathf
@@ -119,8 +119,8 @@ namespace UnityEngine
 		}
 	}
 
-	static class Fmt
+	static class Format
 	{
-		internal static string F(float v) => Math.Round(v, 3).ToString(System.Globalization.CultureInfo.InvariantCulture);
+		internal static string Number(float v) => Math.Round(v, 3).ToString(System.Globalization.CultureInfo.InvariantCulture);
 	}
 }
